@@ -33,8 +33,9 @@ public class GameController : MonoBehaviour
 
     public void OnPlay()
     {
-        // Starts each play from 0 so the shown percentage does not carry over from a previous run.
+        // Starts each play from 0 so the shown percentage and the timer do not carry over from a previous run.
         loadProgress = 0;
+        timer = 0;
 
         ChangePanel(LoadPanel);
 
@@ -87,7 +88,10 @@ public class GameController : MonoBehaviour
 
         yield return new WaitForSeconds(1);
 
-        StartCoroutine(Connector());
+        if (timer <= crushDelay)
+        {
+            StartCoroutine(Connector());
+        }
     }
 
     void Rotate(GameObject go, int speed)
@@ -97,7 +101,7 @@ public class GameController : MonoBehaviour
 
     /// <summary>
     /// Counts whole seconds in the shared timer. With crushDelay 3, ticks 1 to 3 each wait a
-    /// second, and tick 4 resets timer and returns to the menu.
+    /// second, and tick 4 returns to the menu, leaving timer past crushDelay so the other routines stop.
     /// </summary>
     IEnumerator Counter(int delay)
     {
@@ -109,7 +113,6 @@ public class GameController : MonoBehaviour
             StartCoroutine(Counter(delay));
         }
         else {
-            timer = 0;
             ChangePanel(MenuPanel);
         }
     }

@@ -49,10 +49,10 @@ public class PlayerTests
     }
 
     [Fact]
-    public void AdsOnlyWhenEnabled()
+    public void AdsOnlyWhenEnabledAndLoading()
     {
         Assert.DoesNotContain("event: ADS", Run("play\n6\n"));
-        Assert.Contains("event: ADS", Run("play\n6\n", "LOADING", "3", "ads"));
+        Assert.InRange(Run("play\n99\n", "LOADING", "3", "ads").Split("ADS").Length, 2, 3);
     }
 
     [Fact]
