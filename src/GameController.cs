@@ -136,9 +136,7 @@ public class GameController : MonoBehaviour
         {
             // The int overload of Random.Range excludes its maximum, so each step adds 0 to 8.
             // With the 90 cap checked first, progress can reach at most 98.
-            int progress = Random.Range(0, 9);
-
-            loadProgress += progress;
+            loadProgress += Random.Range(0, 9);
 
             LoadText.text = "Loading " + loadProgress + "%";
         }
